@@ -1,0 +1,18 @@
+namespace DiagnosisToolLauncher
+{
+	using System;
+	using System.Windows.Forms;
+
+	///////////////////////////////////////////////////////////////////////////////
+
+	public static class Program
+	{
+		[STAThread]
+		public static void Main()
+		{
+			Application.Run(new MainForm());
+		}
+	}
+
+	///////////////////////////////////////////////////////////////////////////////
+}
