@@ -43,7 +43,11 @@ namespace DiagnosisToolLauncher.Tests
 
 		///////////////////////////////////////////////////////////////////////////
 
-		// Hands the next modal window to answer, which closes it.
+		private static Form s_answered;
+
+		///////////////////////////////////////////////////////////////////////////
+
+		// Hands the next modal window, other than the one answered last, to answer, which closes it.
 		internal static void WhenShown(Action<Form> answer)
 		{
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
@@ -51,11 +55,12 @@ namespace DiagnosisToolLauncher.Tests
 			timer.Interval = 50;
 			timer.Tick += delegate
 			{
-				Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Modal);
+				Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Modal && form.Visible && form != s_answered);
 
 				if (dialog != null)
 				{
 					timer.Dispose();
+					s_answered = dialog;
 					answer(dialog);
 				}
 			};
