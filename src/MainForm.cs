@@ -68,6 +68,11 @@ namespace DiagnosisToolLauncher
 					catch (Exception e)
 					{
 						exception = e;
+
+						if (_socket != null)
+						{
+							_socket.Close();
+						}
 					}
 				}
 
@@ -345,6 +350,10 @@ namespace DiagnosisToolLauncher
 						this.ReceiveCallback,
 						socketState);
 				}
+				else
+				{
+					socketState.ClientSocket.Close();
+				}
 			}
 			catch (Exception exception)
 			{
@@ -448,6 +457,7 @@ namespace DiagnosisToolLauncher
 
 				process.StartInfo = new ProcessStartInfo(tempFileName2);
 				process.EnableRaisingEvents = true;
+				process.SynchronizingObject = this;
 				process.Exited += this.OnViewerProcessExited;
 				process.Start();
 
