@@ -46,7 +46,7 @@ namespace DiagnosisToolLauncher
 
 		// **************************************************************************
 		// ** DO NOT EDIT THE FOLLOWING CODE - IT IS MAINTAINED BY THE FORMS EDITOR **
-		// **************////////********************************************************
+		// **************************************************************************
 
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.TextBox _textBox;

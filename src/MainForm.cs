@@ -586,7 +586,7 @@ namespace DiagnosisToolLauncher
 
 		// **************************************************************************
 		// ** DO NOT EDIT THE FOLLOWING CODE - IT IS MAINTAINED BY THE FORMS EDITOR **
-		// **************///////////////////////////////////////////////////
+		// **************************************************************************
 
 
 		private System.ComponentModel.IContainer components;
